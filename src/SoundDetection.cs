@@ -39,7 +39,6 @@ public class SoundDetection : MonoBehaviour{
         if(id >= 5)
             id = 4;
 
-        // Always returns the factor, which is 0, whatever count is passed in.
-        return factor;
+        return id;
     }
 }
