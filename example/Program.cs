@@ -39,7 +39,8 @@ public static class Program
             Frame(0.1f);
         if (wait)
             return;
-        object c = Find(words[0]).components.Append<object>(Find(words[0])).First(x => x.GetType().GetMethod(words[1]) != null);
+        GameObject target = Find(words[0]);
+        object c = target.components.Append<object>(target).First(x => x.GetType().GetMethod(words[1]) != null);
         MethodInfo m = c.GetType().GetMethod(words[1]);
         m.Invoke(c, m.GetParameters().Select((p, i) => p.ParameterType == typeof(GameObject) ? Find(words[i + 2])
             : Convert.ChangeType(words[i + 2], p.ParameterType)).ToArray());
