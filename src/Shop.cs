@@ -44,11 +44,9 @@ public class Shop : MonoBehaviour
 
                 changeImage(item, spaces[i]);
 
-                GameObject GO = spaces[i];
-                ButtonShopItem BS = GO.GetComponent<ButtonShopItem>();
                 // The item is set on the slot's ButtonShopItem so that clicking the slot refers to
                 // it.
-                BS.gameObject = item;
+                spaces[i].GetComponent<ButtonShopItem>().gameObject = item;
 
                 // Only types 1 and 2 raise a notification, and only while the matching panel is
                 // not shown in the hierarchy; any other type fills the slot silently.
@@ -77,9 +75,7 @@ public class Shop : MonoBehaviour
 
         changeImage(item, spaces[id]);
 
-        GameObject GO = spaces[id];
-        ButtonShopItem BS = GO.GetComponent<ButtonShopItem>();
-        BS.gameObject = item;
+        spaces[id].GetComponent<ButtonShopItem>().gameObject = item;
 
         if(type == 1){
             // hacer la notificacion
