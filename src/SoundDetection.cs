@@ -9,36 +9,34 @@ public class SoundDetection : MonoBehaviour{
     
     public void addTheme(int id){ // aumentar el contador del theme reproducido para controlar la interpolacion del audio
         // Theme ids start at 1 while the counts are indexed from 0, so id 1 maps to themeCount[0].
-        int aux = id-1;
-        themeCount[aux] += 1; // even if theme already has 2 gameobjects, volume will be exactly the same because of interpolation
+        int category = id-1;
+        themeCount[category] += 1; // even if theme already has 2 gameobjects, volume will be exactly the same because of interpolation
 
-        audioManager.playCatAudio(aux, interpolateLevel(themeCount[aux]));
+        audioManager.playCatAudio(category, interpolateLevel(themeCount[category]));
         
-        Debug.Log("Se reproduces el tema " + themeCount[aux] + " de la categoria " + aux);
+        Debug.Log("Se reproduces el tema " + themeCount[category] + " de la categoria " + category);
     }
 
     public void removeTheme(int id){ // disminuir el contador del theme reproducido para controlar la interpolacion del audio
-        int aux = id-1;
+        int category = id-1;
         // Nothing stops the count going below zero if removals outnumber additions.
-        themeCount[aux] -= 1; // even if theme already has 2 gameobjects, volume will be exactly the same because of interpolation
+        themeCount[category] -= 1; // even if theme already has 2 gameobjects, volume will be exactly the same because of interpolation
 
-        int totalCount = interpolateLevel(themeCount[aux]);
+        int level = interpolateLevel(themeCount[category]);
         // Level 0 stops the category instead of playing it quietly.
-        if(totalCount != 0){
-            audioManager.playCatAudio(aux, totalCount);
+        if(level != 0){
+            audioManager.playCatAudio(category, level);
         }
         else{
-            audioManager.stopCatAudio(aux);
+            audioManager.stopCatAudio(category);
         }
     }
 
-    public int interpolateLevel(int id){
+    public int interpolateLevel(int count){
 
-        int factor = 0; // modificar este segun lo que vaya mejor
+        if(count >= 5)
+            count = 4;
 
-        if(id >= 5)
-            id = 4;
-
-        return id;
+        return count;
     }
 }
